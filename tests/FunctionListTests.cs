@@ -107,5 +107,18 @@ namespace HardwareFunctionManager.Tests
             Assert.False(info.GetScanBdFunctionInfoFromBytes(Table(65, (2, 0x01))));
             Assert.False(info.ScannerFunctionDictionary[ScanFunction.NoSenderCardMode]);
         }
+
+        [Fact]
+        public void ScanDecodeReadsConfigParameterDobuleBackUpFromByte4Bit2()
+        {
+            ScanFunctionListInfo info = new ScanFunctionListInfo();
+
+            info.GetScanBdFunctionInfoFromBytes(Table(64, (3, 0x04)));
+            Assert.True(info.ScannerFunctionDictionary[ScanFunction.Is18BitMode]);
+            Assert.False(info.ScannerFunctionDictionary[ScanFunction.ConfigParameterDobuleBackUp]);
+
+            info.GetScanBdFunctionInfoFromBytes(Table(64, (4, 0x04)));
+            Assert.True(info.ScannerFunctionDictionary[ScanFunction.ConfigParameterDobuleBackUp]);
+        }
     }
 }
