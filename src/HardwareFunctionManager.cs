@@ -105,7 +105,7 @@ namespace HardwareFunctionManager
         public SenderFunctionListInfo()
         {
             //初始化发送卡功能列表
-            IntialScannerFunctionInfoDic();
+            IntialSenderFunctionInfoDic();
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace HardwareFunctionManager
 
             //初始化发送卡功能列表
             if(SenderFunctionDictionary == null || SenderFunctionDictionary.Count ==0)
-                IntialScannerFunctionInfoDic();
+                IntialSenderFunctionInfoDic();
 
             // Only the listed members are decoded. VirtualPixel, BiggerLoad, ReturnFactory and
             // UnKnow keep the false set at initialisation.
@@ -141,7 +141,7 @@ namespace HardwareFunctionManager
         /// Creates a new dictionary with every SendFunction value, UnKnow included, set to false,
         /// so lookups by any member never throw.
         /// </summary>
-        private void IntialScannerFunctionInfoDic()
+        private void IntialSenderFunctionInfoDic()
         {
             SenderFunctionDictionary = new Dictionary<SendFunction, bool>();
             foreach (SendFunction item in System.Enum.GetValues(typeof(SendFunction)))
